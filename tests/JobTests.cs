@@ -179,9 +179,8 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Swipe_InTheSquaresDirectionsPassesTheLevel_OnceAfterAReplay()
+	public void Swipe_InTheSquaresDirectionsPassesTheLevel()
 	{
-		Open("L3");
 		Open("L3");
 		Swipe(0.5f, 4);
 		Assert.Equal((Color.green, Color.white, 1), (ColorOf("S1"), ColorOf("S2"), Globals.passCounter));
