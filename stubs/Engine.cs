@@ -113,8 +113,8 @@ namespace UnityEngine
 		/// <summary>A Button runs what it is wired to when interactable; an object of some size gets OnMouseDown.</summary>
 		public static void Click(GameObject thing)
 		{
-			var button = thing.GetComponent<UI.Button>();
 			if (!thing.activeSelf) return;
+			var button = thing.GetComponent<UI.Button>();
 			if (button != null)
 			{
 				if (button.interactable) button.onClick?.Invoke();
