@@ -65,7 +65,7 @@ namespace UnityEngine
 		{
 			time += Step;
 			StartAll();
-			var live = Objects.Where(g => g.activeSelf && !g.destroyed).ToList();
+			var live = Objects.Where(g => g.activeSelf).ToList();
 			foreach (var thing in live) thing.SendMessage("Update");
 
 			foreach (var routine in routines.Where(r => r.at <= time).ToList())
