@@ -79,9 +79,11 @@ public static class Scenes
 		};
 		Engine.Scenes["L4"] = () =>
 		{
-			Level(1);
+			Level(2);
 			Square("Target", -2, 0).AddComponent<CheckHit>();
+			Square("Target2", -2, -2).AddComponent<CheckHit>();
 			Square("Block", 0, -2).tag = "Goal";
+			Square("Block2", -4, -2).tag = "Goal";
 			Square("Crumb", 2, 0).AddComponent<RemoveMe>();
 			Square("Ball", 0, 2).AddComponent<CheckCollision>();
 			Square("Pit", 2, 2).tag = "Fail";

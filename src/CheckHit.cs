@@ -40,7 +40,10 @@ private int oneTime;
 			
 			GetComponent<SpriteRenderer>().color = StartCol;
 		
+			if (oneTime == 1){
+			oneTime = 0;
 			Globals.passCounter--;
+			}
 			
 		}
 	}

@@ -210,6 +210,11 @@ public class JobTests
 		Assert.Contains("sound: Target plays tap", said.ToString());
 		Move("Block", 0, -2);
 		Assert.Equal((Color.white, 0), (ColorOf("Target"), Globals.passCounter));
+		Move("Block", -2, 0.5f);
+		Move("Block2", -2, -2.5f);
+		Engine.Frame();
+		Assert.True(Globals.LevelPassed);
+		Open("L4");
 		Move("Pit", -2, 0);
 		Assert.True(Globals.LevelFailed);
 	}
