@@ -36,7 +36,7 @@ public class SocialPlug : MonoBehaviour
     		intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
 
     		intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"),"You should try '" + AppName + "' on Google Play " + "https://play.google.com/store/apps/details?id=" + AndroidBundleID);
-    		intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+    		intentObject.Call<AndroidJavaObject>("setType", "text/plain");
 
     		AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
     		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
