@@ -14,7 +14,7 @@ public class CheckSwipe : MonoBehaviour {
 	/// Empty until a swipe is classified, and it stays empty for a swipe whose axes have equal
 	/// size.
 	/// </summary>
-	public string SwipedDriection = string.Empty;
+	public string SwipedDirection = string.Empty;
 
 
 
@@ -38,13 +38,13 @@ public class CheckSwipe : MonoBehaviour {
 		{		
 			 var swipe = finger.SwipeDelta;
 
-			if (swipe.x < -Mathf.Abs(swipe.y)) SwipedDriection = "Left";
+			if (swipe.x < -Mathf.Abs(swipe.y)) SwipedDirection = "Left";
 
-			else if (swipe.x >  Mathf.Abs(swipe.y)) SwipedDriection = "Right";
+			else if (swipe.x >  Mathf.Abs(swipe.y)) SwipedDirection = "Right";
 
-			else if (swipe.y < -Mathf.Abs(swipe.x)) SwipedDriection = "Down";
+			else if (swipe.y < -Mathf.Abs(swipe.x)) SwipedDirection = "Down";
 
-			else if (swipe.y >  Mathf.Abs(swipe.x)) SwipedDriection = "Up";
+			else if (swipe.y >  Mathf.Abs(swipe.x)) SwipedDirection = "Up";
 		}
 		
 	}
@@ -53,7 +53,7 @@ public class CheckSwipe : MonoBehaviour {
 
 	void Update () 
 	{
-		if(Order == Globals.passCounter + 1 && Direction == SwipedDriection && onceOnly == 0)
+		if(Order == Globals.passCounter + 1 && Direction == SwipedDirection && onceOnly == 0)
 		{
 			onceOnly = 1;
 			GetComponent<SpriteRenderer>().color = Color.green;
@@ -64,7 +64,7 @@ public class CheckSwipe : MonoBehaviour {
 
 		// A recorded swipe in another direction fails the level. onceOnly stops both checks from
 		// running again.
-		if(Order == Globals.passCounter + 1 && Direction != SwipedDriection && onceOnly == 0 && SwipedDriection != string.Empty)
+		if(Order == Globals.passCounter + 1 && Direction != SwipedDirection && onceOnly == 0 && SwipedDirection != string.Empty)
 		{
 			onceOnly = 1;
 			GetComponent<SpriteRenderer>().color = Color.red;
